@@ -281,7 +281,7 @@ public sealed partial class DarkKnight : Rotation, INotifyPropertyChanged
         // AoECount of 3 gives false, unless IsBigDamage holds.
         if (!DarkKnightSettings.ShadowWall || HasDefenseBuff) return false;
         return (Core.Player.CurrentHealthPercent < DarkKnightSettings.ShadowWallPct &&
-                Helpers.EnemiesNearPlayer(MySpells.ShadowWall.ID, AoECount) || Helpers.IsBigDamage) &&
+                Core.Player.EnemiesNearPlayer(MySpells.ShadowWall.ID, AoECount) || Helpers.IsBigDamage) &&
                await MySpells.ShadowWall.Cast();
     }
 
@@ -303,7 +303,7 @@ public sealed partial class DarkKnight : Rotation, INotifyPropertyChanged
             hm.CurrentHealthPercent < DarkKnightSettings.BlackestNightPct && Helpers.IsCurrentTargetTarget(hm));
         if (otherTank != null && Helpers.IsBigDamage) return await MySpells.BlackestNight.Cast(otherTank);
         return (Core.Player.CurrentHealthPercent < DarkKnightSettings.BlackestNightPct &&
-                Helpers.EnemiesNearPlayer(MySpells.BlackestNight.ID, AoECount) || Helpers.IsBigDamage) &&
+                Core.Player.EnemiesNearPlayer(MySpells.BlackestNight.ID, AoECount) || Helpers.IsBigDamage) &&
                await MySpells.BlackestNight.Cast(Core.Player);
     }
 
@@ -314,7 +314,7 @@ public sealed partial class DarkKnight : Rotation, INotifyPropertyChanged
         // of the other thresholds.
         if (Helpers.IsAoeDamage) return await MySpells.DarkMissionary.Cast();
 
-        return Helpers.EnemiesNearPlayer(MySpells.DarkMissionary.ID, AoECount, 0f) &&
+        return Core.Player.EnemiesNearPlayer(MySpells.DarkMissionary.ID, AoECount, 0f) &&
                Core.Player.CurrentHealthPercent <= DarkKnightSettings.DarkMissionaryPct &&
                await MySpells.DarkMissionary.Cast();
     }
@@ -365,7 +365,7 @@ public sealed partial class DarkKnight : Rotation, INotifyPropertyChanged
         // ShadowWall decline.
         if (!DarkKnightSettings.Rampart || HasDefenseBuff) return false;
         return (Core.Player.CurrentHealthPercent < DarkKnightSettings.RampartPct &&
-                Helpers.EnemiesNearPlayer(MySpells.Role.Rampart.ID, AoECount) || Helpers.IsBigDamage) &&
+                Core.Player.EnemiesNearPlayer(MySpells.Role.Rampart.ID, AoECount) || Helpers.IsBigDamage) &&
                await MySpells.Role.Rampart.Cast();
     }
 
@@ -374,7 +374,7 @@ public sealed partial class DarkKnight : Rotation, INotifyPropertyChanged
         if (!DarkKnightSettings.ArmsLength || HasDefenseBuff) return false;
         // There is no IsBigDamage path here. Both the HP threshold and the enemy count must hold.
         return Core.Player.CurrentHealthPercent < DarkKnightSettings.ArmsLengthPct &&
-               Helpers.EnemiesNearPlayer(MySpells.Role.ArmsLength.ID, AoECount) &&
+               Core.Player.EnemiesNearPlayer(MySpells.Role.ArmsLength.ID, AoECount) &&
                await MySpells.Role.ArmsLength.Cast();
     }
 
@@ -445,7 +445,7 @@ public sealed partial class DarkKnight : Rotation, INotifyPropertyChanged
     /// </summary>
     private bool UseDarkKnightPlunge =>
         DarkKnightSettings.Plunge && !Helpers.TargetDistance(Core.Player) &&
-        !Helpers.EnemiesNearPlayer(MySpells.Plunge.ID, 1, 10) && !MovementManager.IsMoving &&
+        !Core.Player.EnemiesNearPlayer(MySpells.Plunge.ID, 1, 10) && !MovementManager.IsMoving &&
         DataManager.GetSpellData(MySpells.Plunge.ID).Charges > 1;
 
     /// <summary>

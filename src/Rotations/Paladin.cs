@@ -16,18 +16,12 @@ using ff14bot;
 using ff14bot.Enums;
 using ff14bot.Objects;
 using ff14bot.Managers;
-using ff14bot.Pathing;
 using Buddy.Coroutines;
-using Clio.XmlEngine;
-using HolyWing.Helpers;
+using static HolyWing.Helpers;
 using HolyWing.Models.Hotkeys;
 using HolyWing.Models.Jobs;
-using HolyWing.Enumeration;
 using HolyWing.Rotations;
 using HolyWing.Spells.Main;
-using static HolyWing.Helpers.PartyManager;
-using static HolyWing.Helpers.LogHelper;
-using static HolyWing.Controls.JobUi.PaladinUi;
 using static ff14bot.Managers.ActionResourceManager.Paladin;
 using Action = System.Action;
 using System;
@@ -382,7 +376,7 @@ namespace HolyWing.Rotations
             // Casts when health is under SentinelPct with AoECount enemies within the 5 argument,
             // or on IsBigDamage alone. Example: with SentinelPct 40, health at 35% with the
             // enemies present casts it, and health at 80% casts only on IsBigDamage.
-            return (Player.CurrentHealthPercent < PaladinSettings.SentinelPct && Player.EnemiesNearPlayer(MySpells.Sentinel.ID, AoECount,5)||Helpers.PaladinHelpers.IsBigDamage) && await MySpells.Sentinel.Cast();
+            return (Player.CurrentHealthPercent < PaladinSettings.SentinelPct && Player.EnemiesNearPlayer(MySpells.Sentinel.ID, AoECount,5)||Helpers.IsBigDamage) && await MySpells.Sentinel.Cast();
         }
 
         private async Task<bool> HallowedGround()
@@ -404,7 +398,7 @@ namespace HolyWing.Rotations
                 // Oath, IsBigDamage, or the target targeting the player with at least 95 Oath. The
                 // last case groups as shown because && binds tighter than ||.
                 if (!Player.HasAura(MySpells.Sheltron.Name) &&
-                    ((Player.EnemiesNearPlayer(MySpells.Sheltron.ID, AoECount, 5) && OathValue >= 50) || Helpers.PaladinHelpers.IsBigDamage || Player.IsCurrentTargetTarget(Player) && OathValue >= 95))
+                    ((Player.EnemiesNearPlayer(MySpells.Sheltron.ID, AoECount, 5) && OathValue >= 50) || Helpers.IsBigDamage || Player.IsCurrentTargetTarget() && OathValue >= 95))
                 {
                     return await MySpells.Sheltron.Cast();
                 }
@@ -419,13 +413,13 @@ namespace HolyWing.Rotations
                 // Gated by the Sheltron setting. It picks the first teammate who carries the
                 // player's Intervention aura, is under InterventionPct health and passes
                 // IsCurrentTargetTarget().
-                var c = Helpers.PartyManager.TeamMateManager.FirstOrDefault(hm =>
+                var c = Helpers.TeamMateManager.FirstOrDefault(hm =>
                     hm.HasMyAura(MySpells.Intervention.Name) &&
                     hm.CurrentHealthPercent < PaladinSettings.InterventionPct && hm.IsCurrentTargetTarget());
                 if (c != null)
                 {
                     // Spends Oath only at exactly 100, or at 50 or more when IsBigDamage holds.
-                    if ((OathValue == 100) ||((OathValue >= 50) && Helpers.PaladinHelpers.IsBigDamage))
+                    if ((OathValue == 100) ||((OathValue >= 50) && Helpers.IsBigDamage))
                     {
                         return await MySpells.Intervention.Cast(c);
                     }
@@ -458,7 +452,7 @@ namespace HolyWing.Rotations
                     // IsCurrentTargetTarget() is chosen. Failing that, the first member below the
                     // lower threshold is chosen, but only when exactly one member is that low.
                     // This part needs at least 2000 mana.
-                    var h = Helpers.PartyManager.HealManager.FirstOrDefault(hm => (hm.CurrentHealthPercent < PaladinSettings.ClemencyPct && hm.IsCurrentTargetTarget()) ||
+                    var h = Helpers.HealManager.FirstOrDefault(hm => (hm.CurrentHealthPercent < PaladinSettings.ClemencyPct && hm.IsCurrentTargetTarget()) ||
                                                                                   (hm.CurrentHealthPercent <  (PaladinSettings.ClemencyPct - 15) && count == 1));
                     if (h != null)
                     {
@@ -477,19 +471,19 @@ namespace HolyWing.Rotations
 
         private async Task<bool> DivineVeil()
         {
-            // Driven only by the setting and PaladinHelpers.IsAoeDamage.
-            return PaladinSettings.DivineVeil && Helpers.PaladinHelpers.IsAoeDamage &&
+            // Driven only by the setting and Helpers.IsAoeDamage.
+            return PaladinSettings.DivineVeil && Helpers.IsAoeDamage &&
                    await MySpells.DivineVeil.Cast();
         }
 
         private async Task<bool> IronWill()
         {
-            // Hands-off when TankManualModes.手动 is set. In TankModes.T模式 it casts when the aura is
+            // Hands-off when TankManualModes.手动 is set. In TankModes.主T模式 it casts when the aura is
             // missing, and in TankModes.副T模式 it casts only while the aura is present, the reverse
             // condition.
             if (Holy.GlobalHotkey.TankManualMode != TankManualModes.手动)
             {
-                if (Holy.GlobalHotkey.TankMode == TankModes.T模式)
+                if (Holy.GlobalHotkey.TankMode == TankModes.主T模式)
                 {
                     if (!Player.HasAura(MySpells.IronWill.Name))
                     {
@@ -509,7 +503,7 @@ namespace HolyWing.Rotations
             // Same checks as IronWill, but each cast passes the 0 argument for use before combat.
             if (Holy.GlobalHotkey.TankManualMode != TankManualModes.手动)
             {
-                if (Holy.GlobalHotkey.TankMode == TankModes.T模式)
+                if (Holy.GlobalHotkey.TankMode == TankModes.主T模式)
                 {
                     if (!Player.HasAura(MySpells.IronWill.Name))
                     {
@@ -532,7 +526,7 @@ namespace HolyWing.Rotations
             {
                 return false;
             }
-            return (Player.CurrentHealthPercent < PaladinSettings.RampartPct && Player.EnemiesNearPlayer(MySpells.Role.Rampart.ID, AoECount,5) || Helpers.PaladinHelpers.IsBigDamage) && await MySpells.Role.Rampart.Cast();
+            return (Player.CurrentHealthPercent < PaladinSettings.RampartPct && Player.EnemiesNearPlayer(MySpells.Role.Rampart.ID, AoECount,5) || Helpers.IsBigDamage) && await MySpells.Role.Rampart.Cast();
         }
 
         private async Task<bool> ArmsLength()
@@ -549,9 +543,9 @@ namespace HolyWing.Rotations
 
         private async Task<bool> Provoke()
         {
-            // Only runs in TankModes.T模式 outside manual mode. Entering this branch clears
+            // Only runs in TankModes.主T模式 outside manual mode. Entering this branch clears
             // UsedShirk so that Shirk can fire again after a later swap.
-            if (PaladinSettings.Provoke && Holy.GlobalHotkey.TankManualMode != TankManualModes.手动 && Holy.GlobalHotkey.TankMode == TankModes.T模式)
+            if (PaladinSettings.Provoke && Holy.GlobalHotkey.TankManualMode != TankManualModes.手动 && Holy.GlobalHotkey.TankMode == TankModes.主T模式)
             {
                 if (UsedShirk)
                 {
@@ -560,7 +554,7 @@ namespace HolyWing.Rotations
 
                 // When the target already targets the player, it marks Provoke as used without
                 // casting, so enmity that is already held suppresses later Provokes.
-                if (Player.IsCurrentTargetTarget(Core.Me))
+                if (Core.Me.IsCurrentTargetTarget())
                 {
                     UsedProvoke = true;
                     return false;
@@ -588,7 +582,7 @@ namespace HolyWing.Rotations
             {
                 // The first HealManager member that IsTank reports and that is not the player
                 // receives the enmity. With no such member, nothing is cast.
-                var p = Helpers.PartyManager.HealManager.FirstOrDefault(hm => Helpers.PartyManager.IsTank(hm) && hm != Core.Me);
+                var p = Helpers.HealManager.FirstOrDefault(hm => Helpers.IsTank(hm) && hm != Core.Me);
 
                 if (UsedProvoke)
                 {

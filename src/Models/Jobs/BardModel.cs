@@ -43,9 +43,9 @@ namespace HolyWing.Models.Jobs
         [Setting, DefaultValue(BardRotationModes.诗人80秒循环)]
         public BardRotationModes RotationMode { get => _rotationMode; set { if (_rotationMode == value) return; _rotationMode = value; RaisePropertyChangedEvent(HWPropertyNameData.RotationMode); } }
         /// <summary>
-        /// Backing fields start at the CLR default (false, 0 or the enum member with value zero).
-        /// The DefaultValue attribute assigns nothing by itself, so each field holds that CLR
-        /// default until something sets the property.
+        /// Backing fields start at the value DefaultValue names (false, 0 or an enum member).
+        /// The base applies each DefaultValue through its property when the object is built, so
+        /// each field holds that value until something else sets the property.
         /// </summary>
         private BardRotationModes _rotationMode;
 
@@ -194,8 +194,8 @@ namespace HolyWing.Models.Jobs
         [Setting, DefaultValue(BardNaturesMinneOpts.自己或是T)]
         public BardNaturesMinneOpts NaturesMinneOpt { get => _naturesMinneOpt; set { if (_naturesMinneOpt == value) return; _naturesMinneOpt = value; RaisePropertyChangedEvent(HWPropertyNameData.NaturesMinneOpt); } }
         /// <summary>
-        /// The option enums below follow the same rule: the field starts at the member with value
-        /// zero, whatever member DefaultValue names, until the property is set.
+        /// The option enums below follow the same rule: the field starts at the member
+        /// DefaultValue names, applied by the base when the object is built.
         /// </summary>
         private BardNaturesMinneOpts _naturesMinneOpt;
 

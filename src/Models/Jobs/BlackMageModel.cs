@@ -36,8 +36,8 @@ namespace HolyWing.Models.Jobs
         [Setting, DefaultValue(true)]
         public bool Scathe { get => _scathe; set { if (_scathe == value) return; _scathe = value; RaisePropertyChangedEvent(HWPropertyNameData.Scathe); } }
         /// <summary>
-        /// Starts as false even though DefaultValue says true, because the attribute does not
-        /// assign the field. The setter's equality check then means setting false first raises no
+        /// Starts as true, as DefaultValue says, because the base applies the attribute when the
+        /// object is built. The setter's equality check then means setting true again raises no
         /// event.
         /// </summary>
         private bool _scathe;

@@ -31,8 +31,8 @@ namespace HolyWing.Models.Jobs
         /// </summary>
         public static DragoonModel Instance { get; set; } = new DragoonModel();
         /// <summary>
-        /// Starts at the enum's zero value, because the [DefaultValue] on RotationMode is metadata
-        /// and does not write this field by itself.
+        /// Starts at the [DefaultValue] on RotationMode, because the base applies it through the
+        /// property when the object is built.
         /// </summary>
         private DragoonRotationModes oRotationMode;
         /// <summary>
@@ -120,8 +120,8 @@ namespace HolyWing.Models.Jobs
         [DefaultValue(true)]
         public bool PiercingTalon
         {
-            // _PiercingTalon itself starts at false and holds true only after something assigns
-            // the property, since the attribute does not set the field.
+            // _PiercingTalon itself holds true from the start, since the base applies the
+            // attribute through the property when the object is built.
             get => _PiercingTalon;
             set
             {

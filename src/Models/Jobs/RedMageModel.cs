@@ -21,8 +21,8 @@ namespace HolyWing.Models.Jobs
     /// </summary>
     public static RedMageModel Instance { get; set; } = new RedMageModel();
     /// <summary>
-    /// Backing fields start at the C# defaults (false and 0); the DefaultValue attributes on the
-    /// properties declare the intended starting values separately.
+    /// Backing fields start at the values the DefaultValue attributes on the properties name;
+    /// the base applies them through the properties when the object is built.
     /// </summary>
     private bool _enchantedReprise;
     private bool _contreSixte;

@@ -135,6 +135,11 @@ namespace HolyWing.Models.Roles
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
+        protected void RaisePropertyChangedEvent(string propertyName)
+        {
+            OnPropertyChanged(propertyName);
+        }
+
         private bool _addle;
         private bool _swiftcast;
         private bool _lucidDreaming;
