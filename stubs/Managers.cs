@@ -24,7 +24,7 @@ namespace ff14bot.Managers
         public static bool CanCast(uint id, GameObject target)
         {
             var data = DataManager.GetSpellData(id);
-            if (data == null || data.Cooldown > TimeSpan.Zero || target is Character character && !character.IsAlive)
+            if (!HasSpell(id) || data.Cooldown > TimeSpan.Zero || target is Character character && !character.IsAlive)
             {
                 return false;
             }
@@ -91,9 +91,11 @@ namespace ff14bot.Managers
         // The spells the player knows.
         public static Dictionary<uint, SpellData> SpellCache { get; set; } = new Dictionary<uint, SpellData>();
 
+        // The stand-in holds game data only for the spells the player knows; any other id gets an
+        // empty record, so its cooldown and cast time read as zero.
         public static SpellData GetSpellData(uint id)
         {
-            return SpellCache.TryGetValue(id, out var data) ? data : null;
+            return SpellCache.TryGetValue(id, out var data) ? data : new SpellData { Id = id, Name = "" };
         }
     }
 
