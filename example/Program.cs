@@ -25,6 +25,8 @@ namespace HolyWing.Example
     {
         private static readonly TimeSpan Gcd = TimeSpan.FromSeconds(2.5);
 
+        private const uint PlayerId = 1;
+
         public static int Main(string[] args)
         {
             if (args.Length != 1)
@@ -76,7 +78,7 @@ namespace HolyWing.Example
         /// </summary>
         private static LocalPlayer Lay(Scenario s)
         {
-            uint nextId = 1;
+            var nextId = PlayerId;
             var player = s.Player.Make(new LocalPlayer(), nextId++);
             Core.Player = player;
             var enemies = s.Enemies.Select(e => e.Make(new BattleCharacter { CanAttack = true }, nextId++)).ToList();
@@ -171,7 +173,7 @@ namespace HolyWing.Example
                 c.InCombat = InCombat;
                 c.Auras = Auras.Select(a => new Aura
                 {
-                    Id = a.Id, Name = a.Name, CasterId = a.Mine ? 1u : 0u,
+                    Id = a.Id, Name = a.Name, CasterId = a.Mine ? PlayerId : 0,
                     ExpirationTime = a.Seconds > 0 ? Core.Now.AddSeconds(a.Seconds) : (DateTime?)null
                 }).ToList();
                 return c;
