@@ -293,7 +293,7 @@ namespace HolyWing
 
         private static float Radius(uint spellId)
         {
-            return DataManager.GetSpellData(spellId)?.Radius ?? 0;
+            return DataManager.GetSpellData(spellId).Radius;
         }
     }
 }

@@ -69,11 +69,6 @@ namespace HolyWing.Spells
         public double Cooldown(bool adjusted)
         {
             var data = DataManager.GetSpellData(ID);
-            if (data == null)
-            {
-                return 0;
-            }
-
             return (adjusted ? data.AdjustedCooldown : data.Cooldown).TotalMilliseconds;
         }
 
@@ -91,11 +86,6 @@ namespace HolyWing.Spells
         private bool TryCast(GameObject target, int gcdLeft)
         {
             var data = DataManager.GetSpellData(ID);
-            if (data == null)
-            {
-                return false;
-            }
-
             var unit = target ?? (data.CanTargetHostile ? Core.Player.CurrentTarget : Core.Player);
             if (!data.IsGcd && gcdLeft > 0 && GcdLeft < gcdLeft)
             {
@@ -117,13 +107,6 @@ namespace HolyWing.Spells
             return true;
         }
 
-        private static double GcdLeft
-        {
-            get
-            {
-                var gcd = DataManager.GetSpellData(_lastGcdId);
-                return gcd == null ? 0 : gcd.Cooldown.TotalMilliseconds;
-            }
-        }
+        private static double GcdLeft => DataManager.GetSpellData(_lastGcdId).Cooldown.TotalMilliseconds;
     }
 }
