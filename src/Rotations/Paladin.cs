@@ -410,11 +410,11 @@ namespace HolyWing.Rotations
         {
             if (PaladinSettings.Sheltron)
             {
-                // Gated by the Sheltron setting. It picks the first teammate who carries the
-                // player's Intervention aura, is under InterventionPct health and passes
+                // Gated by the Sheltron setting. It picks the first teammate who does not yet
+                // carry the player's Intervention aura, is under InterventionPct health and passes
                 // IsCurrentTargetTarget().
                 var c = Helpers.TeamMateManager.FirstOrDefault(hm =>
-                    hm.HasMyAura(MySpells.Intervention.Name) &&
+                    !hm.HasMyAura(MySpells.Intervention.Name) &&
                     hm.CurrentHealthPercent < PaladinSettings.InterventionPct && hm.IsCurrentTargetTarget());
                 if (c != null)
                 {

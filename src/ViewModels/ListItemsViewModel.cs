@@ -43,9 +43,9 @@ namespace HolyWing.ViewModels
                 : Teammate = GuiTeammatesList.FirstOrDefault();
             set
             {
-                // Comparing with the getter's value, not the raw field, means choosing the entry
-                // already shown returns early, saving nothing and raising no event.
-                if (string.Equals(ChoosedTeammate, value)) return;
+                // Compared with the saved setting, so choosing the fallback entry already shown
+                // still saves it.
+                if (string.Equals(DragoonModel.Instance.ChooseTeammate, value)) return;
                 Teammate = value;
                 DragoonModel.Instance.ChooseTeammate = value;
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(ChoosedTeammate)));
@@ -92,9 +92,9 @@ namespace HolyWing.ViewModels
             }
             set
             {
-                // Same early return as the teammate setter: an unchanged choice is neither saved
-                // nor announced.
-                if (string.Equals(SelectedDpsPotion, value)) return;
+                // Same early return as the teammate setter: a choice already saved is neither
+                // saved again nor announced.
+                if (string.Equals(BasisSettingsModel.Instance.SelectedDpsPotion, value)) return;
                 DpsPotion = value;
                 BasisSettingsModel.Instance.SelectedDpsPotion = value;
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(SelectedDpsPotion)));
@@ -141,7 +141,7 @@ namespace HolyWing.ViewModels
                 : Meal = GuiMealList.FirstOrDefault();
             set
             {
-                if (string.Equals(SelectedMeal, value)) return;
+                if (string.Equals(BasisSettingsModel.Instance.SelectedMeal, value)) return;
                 Meal = value;
                 BasisSettingsModel.Instance.SelectedMeal = value;
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(SelectedMeal)));

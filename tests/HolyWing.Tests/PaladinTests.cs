@@ -2,6 +2,7 @@
  * The paladin rotation, ticked through the routine.
  */
 using ff14bot.Enums;
+using ff14bot.Managers;
 using HolyWing.Spells.Main;
 using TreeSharp;
 using Xunit;
@@ -89,6 +90,22 @@ namespace HolyWing.Tests
             Assert.Empty(World.Run(routine.CombatBuffBehavior));
             World.Aura(World.Player, "Divine Veil");
             Assert.Equal(new[] { "Clemency -> Me" }, World.Run(routine.CombatBuffBehavior));
+        }
+
+        [Fact]
+        public void InterventionCoversALowMemberTheEnemyTargetsWhoLacksIt()
+        {
+            var routine = Start();
+            World.Learn(Spells.Intervention, hostile: false);
+            var healer = World.Member("Healer", ClassJobType.WhiteMage, 40000);
+            World.Target.CurrentTarget = healer;
+            ActionResourceManager.Paladin.Oath = 100;
+            World.Aura(healer, "Intervention");
+            Assert.Equal(new[] { "Fast Blade -> Target" }, World.Run(routine.CombatBehavior));
+            Assert.Empty(World.Run(routine.CombatBuffBehavior));
+
+            healer.Auras.Clear();
+            Assert.Equal(new[] { "Intervention -> Healer" }, World.Run(routine.CombatBuffBehavior));
         }
 
         [Fact]
