@@ -14,16 +14,13 @@ using System.Linq;
 using TreeSharp;
 using ff14bot;
 using ff14bot.Enums;
-using ff14bot.Objects;
 using ff14bot.Managers;
 using Buddy.Coroutines;
 using static HolyWing.Helpers;
 using HolyWing.Models.Hotkeys;
 using HolyWing.Models.Jobs;
-using HolyWing.Rotations;
 using HolyWing.Spells.Main;
 using static ff14bot.Managers.ActionResourceManager.Paladin;
-using Action = System.Action;
 using System;
 namespace HolyWing.Rotations
 {
@@ -313,7 +310,7 @@ namespace HolyWing.Rotations
             // interrupted.
             if (!PaladinSettings.Requiescat || Holy.GlobalHotkey.FlareMode == FlareModes.爆发关闭 ||
                 Player.CurrentManaPercent < 45 ||
-                ((GameObject)Player).HasAura(MySpells.FightOrFlight.Name, true, 4000) ||
+                Player.HasAura(MySpells.FightOrFlight.Name, true, 4000) ||
                 Player.HasMyAura(1902) ||
                 ActionManager.LastSpell.Name == MySpells.FastBlade.Name ||
                 ActionManager.LastSpell.Name == MySpells.RiotBlade.Name ||
@@ -445,7 +442,7 @@ namespace HolyWing.Rotations
                 // Counts visible members under ClemencyPct minus 15 percent, using raw health.
                 // Example: with ClemencyPct 60 the threshold is 45% of max health, so 4000 out of
                 // 10000 counts.
-                int count = ff14bot.Managers.PartyManager.VisibleMembers.Count(hm => hm.CurrentHealth < (PaladinSettings.ClemencyPct - 15) * hm.MaxHealth / 100);
+                int count = PartyManager.VisibleMembers.Count(hm => hm.CurrentHealth < (PaladinSettings.ClemencyPct - 15) * hm.MaxHealth / 100);
                 if (Player.CurrentMana >= 2000)
                 {
                     // The first HealManager member below ClemencyPct who passes
@@ -645,13 +642,13 @@ namespace HolyWing.Rotations
         {
             "Rampart", "Hallowed Ground", "Sentinel"
         };
-        private Spells.Main.PaladinSpells MySpells { get; } = new Spells.Main.PaladinSpells();
+        private PaladinSpells MySpells { get; } = new PaladinSpells();
         /// <summary>
         /// The enemy threshold used by every area and defensive count: CustomAoECount when
         /// CustomAoE is on, otherwise 3.
         /// </summary>
         private static int AoECount => Holy.Settings.CustomAoE ? Holy.Settings.CustomAoECount : 3;
-        private static int OathValue => global::ff14bot.Managers.ActionResourceManager.Paladin.Oath;
+        private static int OathValue => Oath;
         /// <summary>
         /// Checked before Sentinel, Rampart and ArmsLength, so only one of those mitigations is
         /// started at a time.
