@@ -310,9 +310,9 @@ namespace HolyWing.Rotations
         {
             get
             {
-                // Chooses which aura name to look for based on whether spell 7406 is known, so the
-                // dot checks follow whichever of the two names applies.
-                return !ActionManager.HasSpell(7406) ? "Venomous Bite" : "Caustic Bite";
+                // Chooses which aura name to look for based on whether Caustic Bite is known, so
+                // the dot checks follow whichever of the two names applies.
+                return !ActionManager.HasSpell(MySpells.CausticBite.ID) ? "Venomous Bite" : "Caustic Bite";
             }
         }
 
@@ -320,7 +320,7 @@ namespace HolyWing.Rotations
         {
             get
             {
-                return !ActionManager.HasSpell(7407) ? "Windbite" : "Stormbite";
+                return !ActionManager.HasSpell(MySpells.Stormbite.ID) ? "Windbite" : "Stormbite";
             }
         }
 
@@ -405,7 +405,7 @@ namespace HolyWing.Rotations
             get
             {
                 // Cast to int, so fractional milliseconds are truncated.
-                return (int)DataManager.GetSpellData(3558).AdjustedCooldown.TotalMilliseconds;
+                return (int)DataManager.GetSpellData(MySpells.EmpyrealArrow.ID).AdjustedCooldown.TotalMilliseconds;
             }
         }
 

@@ -325,8 +325,8 @@ namespace HolyWing.Rotations
             {
                 return false;
             }
-            // Spell 9's cooldown must be at most 800 ms, which ties the cast to that window.
-            if (DataManager.GetSpellData(9).Cooldown.TotalMilliseconds > 800)
+            // Fast Blade's cooldown must be at most 800 ms, which ties the cast to that window.
+            if (DataManager.GetSpellData(MySpells.FastBlade.ID).Cooldown.TotalMilliseconds > 800)
             {
                 return false;
             }
@@ -347,10 +347,10 @@ namespace HolyWing.Rotations
                 return false;
             }
             // Used when CanUseGoringBlade holds or enough enemies are near. It shares Requiescat's
-            // 800 ms limit on spell 9 and its 1000 ms wait for the aura.
+            // 800 ms limit on Fast Blade and its 1000 ms wait for the aura.
             if (CanUseGoringBlade || Player.EnemiesNearPlayer(MySpells.FightOrFlight.ID, AoECount, 6))
             {
-                if (DataManager.GetSpellData(9).Cooldown.TotalMilliseconds > 800)
+                if (DataManager.GetSpellData(MySpells.FastBlade.ID).Cooldown.TotalMilliseconds > 800)
                 {
                     return false;
                 }
