@@ -410,15 +410,15 @@ namespace HolyWing.Rotations
                 // Gated by the Sheltron setting. It picks the first teammate who does not yet
                 // carry the player's Intervention aura, is under InterventionPct health and passes
                 // IsCurrentTargetTarget().
-                var c = Helpers.TeamMateManager.FirstOrDefault(hm =>
+                var teammate = Helpers.TeamMateManager.FirstOrDefault(hm =>
                     !hm.HasMyAura(MySpells.Intervention.Name) &&
                     hm.CurrentHealthPercent < PaladinSettings.InterventionPct && hm.IsCurrentTargetTarget());
-                if (c != null)
+                if (teammate != null)
                 {
                     // Spends Oath only at exactly 100, or at 50 or more when IsBigDamage holds.
                     if ((OathValue == 100) ||((OathValue >= 50) && Helpers.IsBigDamage))
                     {
-                        return await MySpells.Intervention.Cast(c);
+                        return await MySpells.Intervention.Cast(teammate);
                     }
                 }
             }
@@ -449,11 +449,11 @@ namespace HolyWing.Rotations
                     // IsCurrentTargetTarget() is chosen. Failing that, the first member below the
                     // lower threshold is chosen, but only when exactly one member is that low.
                     // This part needs at least 2000 mana.
-                    var h = Helpers.HealManager.FirstOrDefault(hm => (hm.CurrentHealthPercent < PaladinSettings.ClemencyPct && hm.IsCurrentTargetTarget()) ||
+                    var member = Helpers.HealManager.FirstOrDefault(hm => (hm.CurrentHealthPercent < PaladinSettings.ClemencyPct && hm.IsCurrentTargetTarget()) ||
                                                                                   (hm.CurrentHealthPercent <  (PaladinSettings.ClemencyPct - 15) && count == 1));
-                    if (h != null)
+                    if (member != null)
                     {
-                        return await MySpells.Clemency.Cast(h);
+                        return await MySpells.Clemency.Cast(member);
                     }
                 }
                 // When no target was chosen, or mana is short, it heals the player itself while
@@ -579,19 +579,19 @@ namespace HolyWing.Rotations
             {
                 // The first HealManager member that IsTank reports and that is not the player
                 // receives the enmity. With no such member, nothing is cast.
-                var p = Helpers.HealManager.FirstOrDefault(hm => Helpers.IsTank(hm) && hm != Core.Me);
+                var otherTank = Helpers.HealManager.FirstOrDefault(hm => Helpers.IsTank(hm) && hm != Core.Me);
 
                 if (UsedProvoke)
                 {
                     UsedProvoke = false;
                 }
-                if (UsedShirk || p==null)
+                if (UsedShirk || otherTank==null)
                 {
                     return false;
                 }                
                 // The flag is set only on a successful cast, so a failed cast is retried on the
                 // next tick.
-                if (await MySpells.Role.Shirk.Cast(p))
+                if (await MySpells.Role.Shirk.Cast(otherTank))
                 {
                     UsedShirk = true;
                     return true;
