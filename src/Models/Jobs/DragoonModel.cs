@@ -34,7 +34,7 @@ namespace HolyWing.Models.Jobs
         /// Starts at the [DefaultValue] on RotationMode, because the base applies it through the
         /// property when the object is built.
         /// </summary>
-        private DragoonRotationModes oRotationMode;
+        private DragoonRotationModes _RotationMode;
         /// <summary>
         /// The path is the character settings directory followed by HolyWing/DragoonModel.json,
         /// joined with '/' separators.
@@ -51,17 +51,17 @@ namespace HolyWing.Models.Jobs
         [DefaultValue(DragoonRotationModes.开启)]
         public DragoonRotationModes RotationMode
         {
-            get => oRotationMode;
+            get => _RotationMode;
             set
             {
                 // Returning on an equal value means a control that writes back the current
                 // selection causes no OnTriggerPropertyChanged call.
-                if (oRotationMode == value)
+                if (_RotationMode == value)
                 {
                     return;
                 }
 
-                oRotationMode = value;
+                _RotationMode = value;
                 // The field is stored before this call, so a handler that reads RotationMode
                 // during the notification sees the new mode.
                 OnTriggerPropertyChanged(nameof(RotationMode));
@@ -72,20 +72,20 @@ namespace HolyWing.Models.Jobs
         /// Windows Forms Keys type and the modifier uses the WPF ModifierKeys type, so a
         /// combination such as F1 with Ctrl is kept as Keys.F1 here and ModifierKeys.Control below.
         /// </summary>
-        private Keys oRotationKey;
+        private Keys _RotationKey;
         [Setting]
         [DefaultValue(Keys.None)]
         public Keys RotationKey
         {
-            get => oRotationKey;
+            get => _RotationKey;
             set
             {
-                if (oRotationKey == value)
+                if (_RotationKey == value)
                 {
                     return;
                 }
 
-                oRotationKey = value;
+                _RotationKey = value;
                 OnTriggerPropertyChanged(nameof(RotationKey));
             }
         }
@@ -93,20 +93,20 @@ namespace HolyWing.Models.Jobs
         /// ModifierKeys is a flags enum, so Ctrl plus Shift is one combined value, and moving from
         /// Control to Control | Shift passes the equality check and notifies.
         /// </summary>
-        private ModifierKeys oRotationMKey;
+        private ModifierKeys _RotationMKey;
         [Setting]
         [DefaultValue(ModifierKeys.None)]
         public ModifierKeys RotationMKey
         {
-            get => oRotationMKey;
+            get => _RotationMKey;
             set
             {
-                if (oRotationMKey == value)
+                if (_RotationMKey == value)
                 {
                     return;
                 }
 
-                oRotationMKey = value;
+                _RotationMKey = value;
                 OnTriggerPropertyChanged(nameof(RotationMKey));
             }
         }
