@@ -64,16 +64,16 @@ namespace HolyWing.ViewModels
             {
                 // Refreshes game state first so party membership and names are current.
                 Pulsator.Pulse();
-                var tms = new List<string>();
+                var teammates = new List<string>();
                 // In a party, every visible member except the player is listed, and the list is
                 // empty if none are visible, so the getter then yields null; outside a party the
                 // single entry is "None".
                 if (PartyManager.IsInParty)
-                    tms.AddRange(PartyManager.VisibleMembers
+                    teammates.AddRange(PartyManager.VisibleMembers
                         .Where(pm => pm.BattleCharacter != Core.Me)
                         .Select(pm => pm.Name));
-                else tms.Add("None");
-                return tms;
+                else teammates.Add("None");
+                return teammates;
             }
         }
 
@@ -116,16 +116,13 @@ namespace HolyWing.ViewModels
                                                                    a.Item.EnglishName.Contains("Vitality") ||
                                                                    a.Item.EnglishName.Contains("Intelligence") ||
                                                                    a.Item.EnglishName.Contains("Mind")));
-                var tms = new List<string>();
 
                 // Sorted by descending item id, so ids 200 and 100 list 200 first; one entry per
                 // filled slot, with display names in the client language and empty names dropped.
-                tms.AddRange(potions.OrderByDescending(r => r.RawItemId)
+                return potions.OrderByDescending(r => r.RawItemId)
                     .Where(r => r.Item.CurrentLocaleName != null &&
                                 r.Item.CurrentLocaleName != "")
-                    .Select(r => r.Item.CurrentLocaleName));
-
-                return tms;
+                    .Select(r => r.Item.CurrentLocaleName).ToList();
             }
         }
 
@@ -155,15 +152,13 @@ namespace HolyWing.ViewModels
             get
             {
                 // Food is any filled slot whose item category is Meal.
-                var Mls = InventoryManager.FilledSlots.Where(a => a.Item?.EquipmentCatagory == ItemUiCategory.Meal);
-                var tms = new List<string>();
+                var meals = InventoryManager.FilledSlots.Where(a => a.Item?.EquipmentCatagory == ItemUiCategory.Meal);
 
                 // Unlike potions, the slot's own Name is used; highest id first, empty or null
                 // names skipped.
-                tms.AddRange(Mls.OrderByDescending(r => r.RawItemId)
+                return meals.OrderByDescending(r => r.RawItemId)
                     .Where(r => r.Name != null && r.Name != "")
-                    .Select(r => r.Name));
-                return tms;
+                    .Select(r => r.Name).ToList();
             }
         }
 
