@@ -11,7 +11,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
-using System.Windows;
 using Buddy.Coroutines;
 using ff14bot;
 using ff14bot.Behavior;
@@ -23,7 +22,6 @@ using HolyWing.Models.Jobs;
 using HolyWing.Spells;
 using HolyWing.Spells.Main;
 using TreeSharp;
-using Action = TreeSharp.Action;
 
 namespace HolyWing.Rotations
 {
